@@ -1,4 +1,6 @@
 #pragma warning disable MA0048
+using Dradeto.Rest.ApiGenerator.Contracts.Extensions;
+
 namespace Microsoft.OpenApi.Models;
 
 /// <summary>
@@ -29,6 +31,13 @@ public static partial class OpenApiSchemaExtensions
 
         return pages;
     }
+
+    public static bool HasAnySharedModel(
+        this OpenApiSchema schema,
+        IList<ApiOperation> apiOperationSchemaMaps)
+        => new[] { schema, schema.Items }
+            .Concat(schema.Properties.Values.SelectMany(x => new[] { x, x.Items }))
+            .Any(x => x?.Reference?.Id is { } id && apiOperationSchemaMaps.IsShared(id));
 
     public static bool HasAnySharedModelOrEnum(
         this OpenApiSchema schema,
