@@ -9,8 +9,8 @@ public static class ApiOperationSchemaMapExtensions
         string schemaKey)
     {
         // Only the first exact, case-sensitive model name match is checked.
-        var items = apiOperationSchemaMaps.FirstOrDefault(x => x.Model.Name.Equals(schemaKey, StringComparison.Ordinal));
+        var apiOperation = apiOperationSchemaMaps.FirstOrDefault(x => x.Model.Name.Equals(schemaKey, StringComparison.Ordinal));
         // No match yields false.
-        return items?.Model.IsShared ?? false;
+        return apiOperation?.Model.IsShared ?? false;
     }
 }
